@@ -116,7 +116,7 @@ namespace SAPColumnEntity
                 }
                 else
                 {
-                    CreateEntities.AppendLine("public const string" + " " + param.Metadata.Name + ";");
+                    CreateEntities.AppendLine("public const string" + " " + param.Metadata.Name + " =  \"" + param.Metadata.Name + "\";");
                 }
             }
             // This closes the function class first, then the namespace opened above.
@@ -124,7 +124,7 @@ namespace SAPColumnEntity
             CreateEntities.AppendLine("}");
             //Write the SAP entities to the File
             WriteToFile(CreateEntities.ToString());
-            // This message appears after WriteToFile returns, and WriteToFile never throws.
+            // This message appears only after WriteToFile returns; its I/O errors are shown by the caller instead.
             MessageBox.Show("Entities created for" + Environment.NewLine + txtBAPIName.Text.Trim().ToString());
         }
 
@@ -182,20 +182,14 @@ namespace SAPColumnEntity
         /// <param name="content"></param>
         public void WriteToFile(string content)
         {
-            // Every I/O error is caught and discarded here, so the caller never sees an exception.
-            try
+            // An I/O error reaches the caller, so no success is shown for a file that was not written.
+            string FileName = this.GetUniqueFileName();
+            // If another process claimed the name since it was chosen, nothing is written.
+            if (!File.Exists(FileName))
             {
-                string FileName = this.GetUniqueFileName();
-                // If another process claimed the name since it was chosen, nothing is written.
-                if (!File.Exists(FileName))
-                {
-                    StreamWriter sw = File.CreateText(FileName);
-                    sw.WriteLine(content);
-                    sw.Close();
-                }
-            }
-            catch (Exception)
-            {
+                StreamWriter sw = File.CreateText(FileName);
+                sw.WriteLine(content);
+                sw.Close();
             }
         }
 

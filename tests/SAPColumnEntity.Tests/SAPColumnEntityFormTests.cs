@@ -51,7 +51,7 @@ namespace SAPColumnEntity.Tests
             {
                 "using System;", "using System.Collections.Generic;", "using System.Linq;", "using System.Text;",
                 "namespace SAPEntities", "{", "public class BAPI_USER_GET_DETAILEntities", "{",
-                "public const string USERNAME;",
+                "public const string USERNAME =  \"USERNAME\";",
                 "public class LOGONDATAEntities", "{",
                 "public const string GLTGV =  \"GLTGV\";//User valid from",
                 "public const string GLTGB =  \"GLTGB\";//User valid to",
@@ -76,6 +76,15 @@ namespace SAPColumnEntity.Tests
             Assert.Equal(new[] { "Function module \"BAPI_NONE\" does not exist in the repository." }, ClickCreateEntities("BAPI_NONE"));
             Assert.Single(ClickCreateEntities(""));
             Assert.Empty(Directory.GetFileSystemEntries(folder));
+            Assert.True(form.Visible);
+        }
+
+        [Fact]
+        public void AnEntitiesFolderThatCannotBeMadeShowsTheErrorNotSuccess()
+        {
+            File.WriteAllText(Path.Combine(folder, "Entities"), "");
+            string message = Assert.Single(ClickCreateEntities("BAPI_USER_GET_DETAIL"));
+            Assert.DoesNotContain("Entities created for", message);
             Assert.True(form.Visible);
         }
 
