@@ -87,8 +87,6 @@ namespace SAPColumnEntity
             RfcDestination sapDestination = this.GetConnection();
             IRfcFunction function;
             StringBuilder CreateEntities = new StringBuilder();
-            StringBuilder CreateTableOrStrucEntities = new StringBuilder();
-            StringBuilder List = new StringBuilder();
             //Create the common headers for the C# entity file
             CreateEntities.AppendLine("using System;");
             CreateEntities.AppendLine("using System.Collections.Generic;");
@@ -99,7 +97,7 @@ namespace SAPColumnEntity
             //Create the function with the specified BAPI 
             function = sapDestination.Repository.CreateFunction(txtBAPIName.Text.Trim());
             //Type's the BAPI name to file 
-            CreateEntities.AppendLine("public class " + ((SAP.Middleware.Connector.RfcContainerMetadata<SAP.Middleware.Connector.RfcParameterMetadata>)function.Metadata).Name.Replace(' ', '_') + "Entities");
+            CreateEntities.AppendLine("public class " + function.Metadata.Name.Replace(' ', '_') + "Entities");
             //Declare the scope of the created class
             CreateEntities.AppendLine("{");
             //Generate the entities for each parameter of the function
